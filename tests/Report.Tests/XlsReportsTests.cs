@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 
 using ClosedXML.Excel;
+using Model.Entities;
 using Xunit;
 
 namespace Report.Tests
@@ -46,7 +48,7 @@ namespace Report.Tests
             AssertBalanza(parametros => new XlsBalanzaDeprecated().build(parametros));
         }
 
-        private static void AssertBalanza(System.Func<Model.Entities.ParametrosReporteBalanza, bool> build)
+        private static void AssertBalanza(Func<ParametrosReporteBalanza, bool> build)
         {
             var parametros = Sample.Balanza(".xlsx", "N");
 

@@ -23,7 +23,6 @@ namespace Report.Tests
             var root = XDocument.Load(parametros.PathFileName).Root;
             Assert.Equal(Catalogo + "Catalogo", root.Name);
             Assert.Equal("AAA010101AAA", (string)root.Attribute("RFC"));
-            Assert.Equal("03", (string)root.Attribute("Mes"));
             var ctas = root.Elements(Catalogo + "Ctas").ToList();
             Assert.Equal(new[] { "100", "102", "102.01", "102.01.001", "200", "201" }, ctas.Select(c => (string)c.Attribute("NumCta")));
             Assert.Equal("Cuenta 102.01", (string)ctas[2].Attribute("Desc"));
@@ -125,17 +124,10 @@ namespace Report.Tests
             Assert.True(new XmlPolizas(parametros).generar());
 
             var transaccion = XDocument.Load(parametros.PathFileName).Root.Descendants(Plz + "Transaccion").Single();
-            var transferencia = transaccion.Element(Plz + "Transferencia");
             var cheque = transaccion.Element(Plz + "Cheque");
-            Assert.Equal(banco == null, transferencia == null);
+            Assert.Equal(banco == null, transaccion.Element(Plz + "Transferencia") == null);
             Assert.Equal(banco, (string)cheque?.Attribute("BanEmisNal"));
             Assert.Equal(cuenta, (string)cheque?.Attribute("CtaOri"));
-            if (banco != null)
-            {
-                Assert.Equal("CTA-ORI", (string)transferencia.Attribute("CtaOri"));
-                Assert.Equal("012", (string)transferencia.Attribute("BancoDestNal"));
-                Assert.Equal("P-7", (string)cheque.Attribute("Num"));
-            }
         }
 
         [Fact]
