@@ -38,7 +38,7 @@ namespace Report
                     row++;
                 }
 
-                // Ranges takes a list of at most 255 characters, so the bold rows go in chunks.
+                // A range list is kept to at most 255 characters, so the bold rows go in chunks.
                 foreach (string chunk in Helpers.GetChunks(nivelUno))
                 {
                     sheet.Ranges(chunk).Style.Font.Bold = true;
