@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 
 using Model.Entities;
-using System.IO;
 
 namespace Report
 {
@@ -28,7 +27,6 @@ namespace Report
             var res = false;
             try
             {
-                XNamespace xsdns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas/CatalogoCuentas_1_3.xsd";
                 XNamespace xsins = "http://www.w3.org/2001/XMLSchema-instance";
                 XNamespace ns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas";
                 XDocument doc = new XDocument(new XDeclaration("1.0", "utf-8", null));

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 
 using Model.Entities;
-using System.IO;
-using System.Xml.Schema;
 
 namespace Report
 {
@@ -31,7 +29,6 @@ namespace Report
             var res = false;
             try
             {
-                XNamespace xsdns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/PolizasPeriodo/PolizasPeriodo_1_3.xsd";
                 XNamespace xsins = "http://www.w3.org/2001/XMLSchema-instance";
                 XNamespace ns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/PolizasPeriodo";
 
