@@ -77,14 +77,12 @@ namespace Report
                     var rfcAdquiriente = poliza.CFDISRelacionados?.FirstOrDefault()?.RfcReceptor ?? "";
 
                     //Transferencias Bancarias
-                    if (poliza?.PolizaTransaccion?.Transferencia == true)
+                    if (poliza.PolizaTransaccion?.Transferencia == true)
                     {
-                        XElement transferenciaBancaria = new XElement(ns + "Transferencia");
-                        // Only operation types "1" and "2" produce a Transferencia. The bare
-                        // element built above is never added.
+                        // Only operation types "1" and "2" produce a Transferencia.
                         if (poliza.TipoOperacion.Equals("1") || poliza.TipoOperacion.Equals("2"))
                         {
-                            transferenciaBancaria = new XElement(ns + "Transferencia",
+                            XElement transferenciaBancaria = new XElement(ns + "Transferencia",
                                 new XAttribute("CtaOri", poliza.CuentaOrigen),
                                 new XAttribute("BancoOriNal", poliza.BancoOrigen),
                                 new XAttribute("CtaDest", poliza.CuentaDestino),
@@ -101,9 +99,8 @@ namespace Report
                     }
 
                     //Cheques
-                    if (poliza?.PolizaTransaccion?.Cheque == true)
+                    if (poliza.PolizaTransaccion?.Cheque == true)
                     {
-                        XElement transferenciaCheque = new XElement(ns + "Cheque");
                         // For type "1" the destination bank and account are used, otherwise the
                         // origin ones.
                         var banco = poliza.TipoOperacion.Equals("1") ? poliza.BancoDestino : poliza.BancoOrigen;
@@ -113,7 +110,7 @@ namespace Report
                         if (poliza.TipoOperacion.Equals("1") || poliza.TipoOperacion.Equals("2"))
                         {
 
-                            transferenciaCheque = new XElement(ns + "Cheque",
+                            XElement cheque = new XElement(ns + "Cheque",
                                 new XAttribute("Num", poliza.Referencia),
                                 new XAttribute("BanEmisNal", banco),
                                 new XAttribute("CtaOri", cuenta),
@@ -124,12 +121,12 @@ namespace Report
                                 new XAttribute("Moneda", poliza.CurrencyRef),
                                 new XAttribute("TipCamb", poliza.ExchangeRate));
 
-                            polizaItem.Add(transferenciaCheque);
+                            polizaItem.Add(cheque);
                         }
                     }
 
                     //Otro Método
-                    if (poliza?.PolizaTransaccion?.OtroMetodoPago == true)
+                    if (poliza.PolizaTransaccion?.OtroMetodoPago == true)
                     {
                         XElement otrMetodoPago = new XElement(ns + "OtrMetodoPago",
                                 new XAttribute("MetPagoPol", ""),
