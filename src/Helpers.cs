@@ -16,7 +16,7 @@ namespace Report
         /// <param name="ranges">Input ranges.</param>  
         public static IEnumerable<string> GetChunks(IEnumerable<string> ranges)
         {
-            // a valid number of characters (h<=255)  
+            // Room for one full chunk of 255 characters.
             StringBuilder chunk = new StringBuilder(255);
             foreach (string range in ranges)
             {
